@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class circleing : MonoBehaviour
+{
+	public circleing()
+	{
+	}
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		// Spins 500 degrees per second about local Z, independent of frame rate.
+		base.transform.Rotate(0f, 0f, 500f * Time.deltaTime);
+	}
+}
