@@ -43,7 +43,9 @@ public class failscript : MonoBehaviour
 			this.endcube1.SetActive(false);
 			this.endcube2.SetActive(false);
 			this.timering.SetActive(false);
-			base.StartCoroutine("Load");
+			// This end cube has just hidden itself, which would stop its own coroutine, so the wait
+			// runs on the boat that arrived.
+			other.GetComponent<MonoBehaviour>().StartCoroutine(this.Load());
 		}
 	}
 
