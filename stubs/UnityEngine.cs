@@ -28,10 +28,6 @@ namespace UnityEngine
 
 		public static bool operator !=(Object a, Object b) => !(a == b);
 
-		public override bool Equals(object other) => other is Object o ? this == o : other == null && !Alive(this);
-
-		public override int GetHashCode() => base.GetHashCode();
-
 		public override string ToString() => this.name;
 
 		// Takes effect at the end of the frame in which t scaled seconds have passed.
@@ -142,11 +138,7 @@ namespace UnityEngine
 
 		public Quaternion rotation { get; set; } = Quaternion.identity;
 
-		public Vector3 eulerAngles
-		{
-			get => this.rotation.eulerAngles;
-			set => this.rotation = Quaternion.Euler(value.x, value.y, value.z);
-		}
+		public Vector3 eulerAngles => this.rotation.eulerAngles;
 
 		// The hierarchy only: a child keeps its own world position.
 		public Transform parent

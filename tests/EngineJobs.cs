@@ -28,7 +28,7 @@ public class EngineJobs
 		Host.Run(8f);
 		Near(new Vector3(0f, 5f, -10f), camera.transform.position);
 		Near(new Vector3(0f, -5f, 10f).normalized, camera.transform.rotation * Vector3.forward);
-		target.transform.eulerAngles = new Vector3(0f, 90f, 0f);
+		target.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
 		Host.Run(8f);
 		Near(new Vector3(-10f, 5f, 0f), camera.transform.position);
 	}
