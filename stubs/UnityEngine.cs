@@ -182,15 +182,13 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public static Vector3 zero => new Vector3(0f, 0f, 0f);
-
 		public static Vector3 up => new Vector3(0f, 1f, 0f);
 
 		public static Vector3 forward => new Vector3(0f, 0f, 1f);
 
 		public float magnitude => MathF.Sqrt(this.x * this.x + this.y * this.y + this.z * this.z);
 
-		public Vector3 normalized => this.magnitude > 1e-5f ? this / this.magnitude : zero;
+		public Vector3 normalized => this.magnitude > 1e-5f ? this / this.magnitude : new Vector3();
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 
