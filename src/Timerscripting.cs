@@ -109,10 +109,10 @@ public class Timerscripting : MonoBehaviour
 
 	private void Update()
 	{
-		// Integer division splits timeLeft into minutes and seconds, so 75 shows as "1:15".
+		// Integer division splits timeLeft into minutes and two-digit seconds, so 65 shows as "1:05".
 		float num = (float)Mathf.FloorToInt((float)(this.timeLeft / 60));
 		float num2 = (float)(this.timeLeft % 60);
-		this.countdownTextt.text = num + ":" + num2;
+		this.countdownTextt.text = num + ":" + num2.ToString("00");
 		if (this.timeLeft <= 0)
 		{
 			base.StopCoroutine("LoseTimee");

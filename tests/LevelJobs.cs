@@ -27,7 +27,9 @@ public class LevelJobs
 		Assert.Equal("0:30", Text("countdownTextt"));
 		Host.Run(1.1f);
 		Assert.Equal("0:29", Text("countdownTextt"));
-		Host.Run(29f);
+		Host.Run(24f);
+		Assert.Equal("0:05", Text("countdownTextt"));
+		Host.Run(5f);
 		Assert.True(Shown("timeup") && !Shown("AllLevels") && !Shown("failpanel"));
 		AdReady();
 		string output = Output(() => Host.Run(5f));
