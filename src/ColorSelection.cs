@@ -39,28 +39,28 @@ public class ColorSelection : MonoBehaviour
 	{
 		// A missing key reads as 0, which selects the first material. Values outside 0–4 leave the
 		// current material unchanged.
-		int @int = PlayerPrefs.GetInt("Rim");
-		if (@int == 0)
+		int colorIndex = PlayerPrefs.GetInt("Rim");
+		if (colorIndex == 0)
 		{
 			this.renderer.material = this.BodyColorMat[0];
 			this.CurrMat = this.renderer.material;
 		}
-		if (@int == 1)
+		if (colorIndex == 1)
 		{
 			this.renderer.material = this.BodyColorMat[1];
 			this.CurrMat = this.renderer.material;
 		}
-		if (@int == 2)
+		if (colorIndex == 2)
 		{
 			this.renderer.material = this.BodyColorMat[2];
 			this.CurrMat = this.renderer.material;
 		}
-		if (@int == 3)
+		if (colorIndex == 3)
 		{
 			this.renderer.material = this.BodyColorMat[3];
 			this.CurrMat = this.renderer.material;
 		}
-		if (@int == 4)
+		if (colorIndex == 4)
 		{
 			this.renderer.material = this.BodyColorMat[4];
 			this.CurrMat = this.renderer.material;

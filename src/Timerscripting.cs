@@ -110,9 +110,9 @@ public class Timerscripting : MonoBehaviour
 	private void Update()
 	{
 		// Integer division splits timeLeft into minutes and two-digit seconds, so 65 shows as "1:05".
-		float num = (float)Mathf.FloorToInt((float)(this.timeLeft / 60));
-		float num2 = (float)(this.timeLeft % 60);
-		this.countdownTextt.text = num + ":" + num2.ToString("00");
+		int minutes = Mathf.FloorToInt(this.timeLeft / 60);
+		int seconds = this.timeLeft % 60;
+		this.countdownTextt.text = minutes + ":" + seconds.ToString("00");
 		if (this.timeLeft <= 0)
 		{
 			base.StopCoroutine("LoseTimee");

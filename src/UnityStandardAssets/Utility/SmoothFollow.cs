@@ -35,20 +35,20 @@ namespace UnityStandardAssets.Utility
 			{
 				return;
 			}
-			float y = this.target.eulerAngles.y;
-			float num = this.target.position.y + this.height;
-			float y2 = base.transform.eulerAngles.y;
-			float y3 = base.transform.position.y;
+			float wantedRotationAngle = this.target.eulerAngles.y;
+			float wantedHeight = this.target.position.y + this.height;
+			float currentRotationAngle = base.transform.eulerAngles.y;
+			float currentHeight = base.transform.position.y;
 			// Damping times deltaTime is the fraction of the gap closed each frame. Damping 3 at
 			// 60 fps closes 5% per frame.
-			y2 = UnityEngine.Mathf.LerpAngle(y2, y, this.rotationDamping * UnityEngine.Time.deltaTime);
-			y3 = UnityEngine.Mathf.Lerp(y3, num, this.heightDamping * UnityEngine.Time.deltaTime);
-			UnityEngine.Quaternion quaternion = UnityEngine.Quaternion.Euler(0f, y2, 0f);
+			currentRotationAngle = UnityEngine.Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, this.rotationDamping * UnityEngine.Time.deltaTime);
+			currentHeight = UnityEngine.Mathf.Lerp(currentHeight, wantedHeight, this.heightDamping * UnityEngine.Time.deltaTime);
+			UnityEngine.Quaternion currentRotation = UnityEngine.Quaternion.Euler(0f, currentRotationAngle, 0f);
 			// The horizontal position snaps to the target every frame, so the lag comes only from
 			// the damped yaw used to back off.
 			base.transform.position = this.target.position;
-			base.transform.position -= quaternion * UnityEngine.Vector3.forward * this.distance;
-			base.transform.position = new UnityEngine.Vector3(base.transform.position.x, y3, base.transform.position.z);
+			base.transform.position -= currentRotation * UnityEngine.Vector3.forward * this.distance;
+			base.transform.position = new UnityEngine.Vector3(base.transform.position.x, currentHeight, base.transform.position.z);
 			base.transform.LookAt(this.target);
 		}
 	}
