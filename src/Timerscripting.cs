@@ -38,7 +38,7 @@ public class Timerscripting : MonoBehaviour
 
 	private void Start()
 	{
-		base.StartCoroutine("LoseTimee");
+		base.StartCoroutine("LoseTime");
 		// timeScale persists across scene loads, so a retry made while paused would otherwise
 		// start at 0.0001.
 		Time.timeScale = 1f;
@@ -115,14 +115,14 @@ public class Timerscripting : MonoBehaviour
 		this.countdownTextt.text = minutes + ":" + seconds.ToString("00");
 		if (this.timeLeft <= 0)
 		{
-			base.StopCoroutine("LoseTimee");
+			base.StopCoroutine("LoseTime");
 			this.timeup.SetActive(true);
 			this.AllLevels.SetActive(false);
 			base.StartCoroutine("Load");
 		}
 	}
 
-	private IEnumerator LoseTimee()
+	private IEnumerator LoseTime()
 	{
 		while (true)
 		{

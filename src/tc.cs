@@ -20,7 +20,7 @@ public class tc : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        StartCoroutine("LoseTi");
+        StartCoroutine("LoseTime");
         Time.timeScale = 1f;
         AudioListener.volume = 1f;
         paused =false;
@@ -31,7 +31,7 @@ public class tc : MonoBehaviour {
 	void Update () {
         countdownText.text = " " + timmeLeft;
         if (timmeLeft <= 0) {
-            StopCoroutine("LoseTi");
+            StopCoroutine("LoseTime");
             texfalse.SetActive(false);
 
             cars.SetActive(true);
@@ -48,7 +48,7 @@ public class tc : MonoBehaviour {
             time_counter.SetActive(true);
         }
     }
-    IEnumerator LoseTi(){
+    IEnumerator LoseTime(){
         while (true) {
             yield return new WaitForSeconds(1f);
             timmeLeft--;
