@@ -12,10 +12,6 @@ public class ColorSelection : MonoBehaviour
 
 	public AudioSource sound;
 
-	public ColorSelection()
-	{
-	}
-
 	private void Start()
 	{
 		this.renderer = base.GetComponent<Renderer>();

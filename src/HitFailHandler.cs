@@ -12,10 +12,6 @@ public class HitFailHandler : MonoBehaviour
 
 	private bool ads;
 
-	public HitFailHandler()
-	{
-	}
-
 	private void Start()
 	{
 	}

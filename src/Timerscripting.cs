@@ -32,10 +32,6 @@ public class Timerscripting : MonoBehaviour
 
 	private bool ads;
 
-	public Timerscripting()
-	{
-	}
-
 	private void Start()
 	{
 		base.StartCoroutine("LoseTime");

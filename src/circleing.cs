@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class circleing : MonoBehaviour
 {
-	public circleing()
-	{
-	}
-
 	private void Start()
 	{
 	}

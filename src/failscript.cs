@@ -18,10 +18,6 @@ public class failscript : MonoBehaviour
 
 	private bool ads;
 
-	public failscript()
-	{
-	}
-
 	private void Start()
 	{
 	}

@@ -21,10 +21,6 @@ namespace UnityStandardAssets.Utility
 		[UnityEngine.SerializeField]
 		private float height = 5f;
 
-		public SmoothFollow()
-		{
-		}
-
 		private void Start()
 		{
 		}

@@ -11,10 +11,6 @@ namespace UnityStandardAssets.Utility
 		[SerializeField]
 		private float m_TimeOut = 1f;
 
-		public TimedObjectDestructor()
-		{
-		}
-
 		private void Awake()
 		{
 			// The timeout is in scaled seconds, so lowering timeScale delays destruction.
