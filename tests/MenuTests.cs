@@ -4,7 +4,7 @@ using Xunit;
 using static Play;
 
 // The "loading" and "ui" scenes, played through the example's commands and buttons.
-public class MenuJobs
+public class MenuTests
 {
 	[Fact]
 	public void SplashOpensTheMenuAfterFourSeconds()

@@ -5,7 +5,7 @@ using Xunit;
 using static Play;
 
 // The standard-asset utilities and spinners, on objects made with the stand-in.
-public class EngineJobs
+public class EngineTests
 {
 	private static void Empty()
 	{

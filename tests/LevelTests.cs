@@ -4,7 +4,7 @@ using Xunit;
 using static Play;
 
 // The level scene "gamepaly", played through the example's commands and buttons.
-public class LevelJobs
+public class LevelTests
 {
 	private static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
 
